@@ -1,0 +1,30 @@
+using System.Data;
+
+namespace Angel.IOT3.UserDataAccess
+{
+    /// 数据访问类iot_LoginLog
+    public class iot_LoginLog : KeysDataAccess<Angel.IOT3.UserModel.iot_LoginLog>
+    {
+
+        //构造函数
+        public iot_LoginLog(string connectionString) : base(connectionString, "iot_LoginLog", "UserId,IP,Time")
+        {
+        }
+
+        #region 基础方法
+
+        /// 得到一个对象实体
+        public Angel.IOT3.UserModel.iot_LoginLog GetModel(string where, string keys)
+        {
+            return First(where, "", keys);
+        }
+
+        /// 获得数据列表
+        public DataSet GetList(string where, string keys)
+        {
+            return List(where, "", keys);
+        }
+
+        #endregion 基础方法
+    }
+}

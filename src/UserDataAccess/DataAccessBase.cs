@@ -92,7 +92,8 @@ namespace Angel.IOT3.UserDataAccess
         /// 分页获取数据列表：keys列（为空时全部列），第startIndex到endIndex条（从1开始，含两端）
         protected DataSet Page(string where, string orderby, int startIndex, int endIndex, string keys)
         {
-            return Select(Keys(keys), where, orderby, Math.Max(endIndex - startIndex + 1, 0), Math.Max(startIndex - 1, 0));
+            int first = Math.Max(startIndex, 1);
+            return Select(Keys(keys), where, orderby, Math.Max(endIndex - first + 1, 0), first - 1);
         }
 
         /// 得到第一条记录的实体，无记录时为null

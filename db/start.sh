@@ -4,7 +4,7 @@
 # where the tables are missing.
 set -e
 cd "$(dirname "$0")"
-compgen -G "/usr/lib/postgresql/*/bin/postgres" >/dev/null || { apt-get update && apt-get install -y postgresql; }
+compgen -G "/usr/lib/postgresql/*/bin/postgres" >/dev/null || { apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y postgresql; }
 [ -n "$(pg_lsclusters -h)" ] || pg_createcluster "$(ls /usr/lib/postgresql | sort -n | tail -1)" main
 read -r version cluster _ < <(pg_lsclusters -h)
 pg_ctlcluster "$version" "$cluster" status >/dev/null || pg_ctlcluster "$version" "$cluster" start

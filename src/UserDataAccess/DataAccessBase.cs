@@ -13,7 +13,7 @@ namespace Angel.IOT3.UserDataAccess
 
         private string connectionString;
         /// 表名
-        protected string table;
+        private string table;
         /// 除ID外的全部数据列，逗号分隔
         protected string columns;
 
